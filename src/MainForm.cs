@@ -487,7 +487,7 @@ namespace SkärmKamera
 			pb = new PictureBox();
 
 			filtyp = ".jpg";
-			fil_path = Application.StartupPath + @"\bilder\";
+			fil_path = System.IO.Path.Combine(Application.StartupPath, "bilder") + System.IO.Path.DirectorySeparatorChar;
 
 			//
 			// Required for Windows Form Designer support
@@ -800,7 +800,7 @@ namespace SkärmKamera
 					pb.Image.Save(fil_path + filnamn.ToString() + filtyp, bildformat);
 					break;
 				}
-				f[0] = Application.StartupPath + "\\bilder\\" + filnamn.ToString() + filtyp;
+				f[0] = fil_path + filnamn.ToString() + filtyp;
 				fl.SetData(System.Windows.Forms.DataFormats.FileDrop, f);
 				System.Windows.Forms.Clipboard.SetDataObject(fl);
 				filnamn = filnamn + 1;
