@@ -918,7 +918,7 @@ namespace SkärmKamera
 
 		private void Button2_Click(object sender, System.EventArgs e)
 		{
-			Process.Start("explorer.exe", Application.StartupPath + "\\bilder\\");
+			Process.Start("explorer.exe", fil_path);
 		}
 
 		private void RadioButton6_CheckedChanged(object sender, EventArgs e)
