@@ -789,12 +789,15 @@ namespace SkärmKamera
 			omelett();
 			System.Windows.Forms.DataObject fl = new System.Windows.Forms.DataObject();
 				string[] f = new string[1];
+				while (System.IO.File.Exists(fil_path + filnamn.ToString() + filtyp))
+					filnamn = filnamn + 1;
 				switch (filtyp){
 					case ".jpg":
 					EncoderParameters jp = new EncoderParameters(1);
 					jp.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, VScrollBar1.Value);
 					ImageCodecInfo jpcodecInfo = GetEncoderInfo("image/jpeg");
 					pb.Image.Save(fil_path + filnamn.ToString() + filtyp, jpcodecInfo, jp);
+					jp.Dispose();
 					break;
 				default:
 					pb.Image.Save(fil_path + filnamn.ToString() + filtyp, bildformat);
@@ -909,6 +912,8 @@ namespace SkärmKamera
 			ttop = this.Location.Y + 44;
 			tright = this.Location.X + Panel1.Width + 36;
 			tbottom = this.Location.Y + Panel1.Height + 44;
+			if (pb.Image != null)
+				pb.Image.Dispose();
 			pb.Image = m_ssgen.Capture(ttop, tbottom, tleft, tright);
 		}
 

@@ -128,6 +128,14 @@ namespace SkärmKamera.Tests
 		}
 
 		[Fact]
+		public void FotograferingSkriverInteÖverTidigareBilder()
+		{
+			File.WriteAllText(Path.Combine(bilder, "1.jpg"), "tidigare");
+			Assert.Equal(Path.Combine(bilder, "2.jpg"), Fotografera());
+			Assert.Equal("tidigare", File.ReadAllText(Path.Combine(bilder, "1.jpg")));
+		}
+
+		[Fact]
 		public void FotograferingSomPng()
 		{
 			form.RadioButton4.PerformClick();
