@@ -76,6 +76,7 @@ namespace SkärmKamera
             ReleaseDC(hWnd, dc2);
 
             g_1.ReleaseHdc(dc1);
+            g_1.Dispose();
             return bmp;
         }
     }
