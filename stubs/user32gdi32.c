@@ -1,5 +1,5 @@
 /* Stand-in for Windows' user32.dll and gdi32.dll under Mono on X11: the six calls of SkärmAPI
-   (src/Sk_rmAPI.cs), where the desktop is the X display's root window and StretchBlt copies its
+   (src/SkärmAPI.cs), where the desktop is the X display's root window and StretchBlt copies its
    pixels into the libgdiplus Graphics that Mono's Graphics.GetHdc() hands out as the HDC. */
 #include <stdint.h>
 #include <X11/Xlib.h>
