@@ -786,7 +786,7 @@ namespace SkärmKamera
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
-			omelett();
+			fotografera();
 			System.Windows.Forms.DataObject fl = new System.Windows.Forms.DataObject();
 				string[] f = new string[1];
 				while (System.IO.File.Exists(fil_path + filnamn.ToString() + filtyp))
@@ -906,7 +906,7 @@ namespace SkärmKamera
 			Label2.BackColor = Color.Gray;
 		}
 
-		private void omelett()
+		private void fotografera()
 		{
 			tleft = this.Location.X + 36;
 			ttop = this.Location.Y + 44;

@@ -46,19 +46,19 @@ namespace SkärmKamera
         public Bitmap Capture(int ttop, int tbottom, int tleft, int tright)
         {
             Bitmap bmp;
-            Graphics g_1;
+            Graphics g;
             IntPtr dc1, dc2;
 
             // Handle to desktop
             IntPtr hWnd = GetDesktopWindow();
-            int formtWidth;
+            int formWidth;
             int formHeight;
             POINTAPI ptTL;
             RECT rect = default(RECT);
 
             GetWindowRect(hWnd, ref rect);
 
-            formtWidth = checked(tright - tleft);
+            formWidth = checked(tright - tleft);
             formHeight = checked(tbottom - ttop);
             ptTL.y = ttop;
             ptTL.x = tleft;
@@ -66,17 +66,17 @@ namespace SkärmKamera
             // Convert screen coordinates to window coordinates relative to the desktop
             ScreenToClient(hWnd, ref ptTL);
 
-            bmp = new Bitmap(formtWidth, formHeight);
-            g_1 = Graphics.FromImage(bmp);
+            bmp = new Bitmap(formWidth, formHeight);
+            g = Graphics.FromImage(bmp);
             dc2 = GetDC(hWnd);
-            dc1 = g_1.GetHdc();
+            dc1 = g.GetHdc();
 
-            StretchBlt(dc1, 0, 0, formtWidth, formHeight, dc2, (int)tleft, (int)ttop, formtWidth, formHeight, SRCCOPY | CAPTUREBLT);
+            StretchBlt(dc1, 0, 0, formWidth, formHeight, dc2, (int)tleft, (int)ttop, formWidth, formHeight, SRCCOPY | CAPTUREBLT);
 
             ReleaseDC(hWnd, dc2);
 
-            g_1.ReleaseHdc(dc1);
-            g_1.Dispose();
+            g.ReleaseHdc(dc1);
+            g.Dispose();
             return bmp;
         }
     }
