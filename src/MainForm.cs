@@ -547,7 +547,7 @@ namespace SkärmKamera
 			//
 			//Panel1
 			//
-			this.Panel1.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
+			this.Panel1.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
 			this.Panel1.BackColor = System.Drawing.Color.Lime;
 			this.Panel1.Location = new System.Drawing.Point(32, 24);
 			this.Panel1.Name = "Panel1";
@@ -556,7 +556,7 @@ namespace SkärmKamera
 			//
 			//Button1
 			//
-			this.Button1.BackColor = System.Drawing.Color.FromArgb((int)192, (int)0, (int)0);
+			this.Button1.BackColor = System.Drawing.Color.FromArgb(192, 0, 0);
 			this.Button1.Location = new System.Drawing.Point(8, 40);
 			this.Button1.Name = "Button1";
 			this.Button1.Size = new System.Drawing.Size(16, 16);
@@ -570,8 +570,8 @@ namespace SkärmKamera
 			this.Panel3.Controls.Add(this.Label1);
 			this.Panel3.Controls.Add(this.GroupBox1);
 			this.Panel3.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.Panel3.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)9.0f, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular, (System.Drawing.GraphicsUnit)System.Drawing.GraphicsUnit.Point, (byte)0);
-			this.Panel3.ForeColor = System.Drawing.Color.FromArgb((int)255, (int)255, (int)192);
+			this.Panel3.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.0f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+			this.Panel3.ForeColor = System.Drawing.Color.FromArgb(255, 255, 192);
 			this.Panel3.Name = "Panel3";
 			this.Panel3.Size = new System.Drawing.Size(517, 231);
 			this.Panel3.TabIndex = 4;
@@ -643,8 +643,8 @@ namespace SkärmKamera
 			//
 			//Label1
 			//
-			this.Label1.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
-			this.Label1.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)15.75f, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular, (System.Drawing.GraphicsUnit)System.Drawing.GraphicsUnit.Point, (byte)0);
+			this.Label1.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+			this.Label1.Font = new System.Drawing.Font("Microsoft Sans Serif", 15.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.Label1.Location = new System.Drawing.Point(-1, 206);
 			this.Label1.Name = "Label1";
 			this.Label1.Size = new System.Drawing.Size(36, 23);
@@ -668,8 +668,8 @@ namespace SkärmKamera
 			//
 			//Label6
 			//
-			this.Label6.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)27.75f, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular, (System.Drawing.GraphicsUnit)System.Drawing.GraphicsUnit.Point, (byte)0);
-			this.Label6.ForeColor = System.Drawing.Color.FromArgb((int)255, (int)255, (int)192);
+			this.Label6.Font = new System.Drawing.Font("Microsoft Sans Serif", 27.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+			this.Label6.ForeColor = System.Drawing.Color.FromArgb(255, 255, 192);
 			this.Label6.Location = new System.Drawing.Point(117, 68);
 			this.Label6.Name = "Label6";
 			this.Label6.Size = new System.Drawing.Size(47, 43);
@@ -678,7 +678,7 @@ namespace SkärmKamera
 			//
 			//Label5
 			//
-			this.Label5.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)27.75f, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular, (System.Drawing.GraphicsUnit)System.Drawing.GraphicsUnit.Point, (byte)0);
+			this.Label5.Font = new System.Drawing.Font("Microsoft Sans Serif", 27.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.Label5.Location = new System.Drawing.Point(42, 68);
 			this.Label5.Name = "Label5";
 			this.Label5.Size = new System.Drawing.Size(77, 42);
@@ -722,9 +722,9 @@ namespace SkärmKamera
 			//
 			//Lblsetting
 			//
-			this.Lblsetting.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
-			this.Lblsetting.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)15.75f, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular, (System.Drawing.GraphicsUnit)System.Drawing.GraphicsUnit.Point, (byte)0);
-			this.Lblsetting.ForeColor = System.Drawing.Color.FromArgb((int)255, (int)255, (int)192);
+			this.Lblsetting.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+			this.Lblsetting.Font = new System.Drawing.Font("Microsoft Sans Serif", 15.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+			this.Lblsetting.ForeColor = System.Drawing.Color.FromArgb(255, 255, 192);
 			this.Lblsetting.Location = new System.Drawing.Point(483, 2);
 			this.Lblsetting.Name = "Lblsetting";
 			this.Lblsetting.Size = new System.Drawing.Size(33, 20);
@@ -769,7 +769,7 @@ namespace SkärmKamera
 			this.Controls.Add(this.Panel1);
 			this.Controls.Add(this.Button1);
 			this.Controls.Add(this.Lblsetting);
-			this.Font = new System.Drawing.Font("Microsoft Sans Serif", (float)15.75f, (System.Drawing.FontStyle)System.Drawing.FontStyle.Regular, (System.Drawing.GraphicsUnit)System.Drawing.GraphicsUnit.Point, (byte)0);
+			this.Font = new System.Drawing.Font("Microsoft Sans Serif", 15.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
 			this.Name = "MainForm";
 			this.Opacity = 0.6000000238418579;

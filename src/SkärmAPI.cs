@@ -71,7 +71,7 @@ namespace SkärmKamera
             dc2 = GetDC(hWnd);
             dc1 = g.GetHdc();
 
-            StretchBlt(dc1, 0, 0, formWidth, formHeight, dc2, (int)tleft, (int)ttop, formWidth, formHeight, SRCCOPY | CAPTUREBLT);
+            StretchBlt(dc1, 0, 0, formWidth, formHeight, dc2, tleft, ttop, formWidth, formHeight, SRCCOPY | CAPTUREBLT);
 
             ReleaseDC(hWnd, dc2);
 
