@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.CompilerServices;
 using System.Drawing.Imaging;
 
 namespace SkärmKamera
@@ -817,11 +815,9 @@ namespace SkärmKamera
 		private ImageCodecInfo GetEncoderInfo(string mimeType)
 		{
 			ImageCodecInfo[] encoders = ImageCodecInfo.GetImageEncoders();
-			int j = 0;
-			int l = encoders.Length;
-			for (j = 0; j < l; j++)
+			for (int j = 0; j < encoders.Length; j++)
 			{
-				if (StringType.StrCmp(encoders[j].MimeType, mimeType, false) == 0)
+				if (encoders[j].MimeType == mimeType)
 				{
 					return encoders[j];
 				}
